@@ -385,6 +385,22 @@ partial class t_GMesh {
 
 //-Grid
 
+  // Cells are cubes of the longest box side / gridN_inp (of the shortest with gridN_asMin).
+  public void Grid1_get() { int a;
+    msg.status_memo="Grid1 ..";
+    double L= gridN_asMin ? Math.Min(Lx,Math.Min(Ly,Lz)) : Math.Max(Lx,Math.Max(Ly,Lz));
+    grid= new t_GridData();
+    grid.set(L/gridN_inp, Lx,Ly,Lz);
+    for(a=0; a<faces.Count; a++) {
+        t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
+        grid.addFace(a, new t_Vector(Math.Min(p0.x,Math.Min(p1.x,p2.x)),Math.Min(p0.y,Math.Min(p1.y,p2.y)),Math.Min(p0.z,Math.Min(p1.z,p2.z))),
+                        new t_Vector(Math.Max(p0.x,Math.Max(p1.x,p2.x)),Math.Max(p0.y,Math.Max(p1.y,p2.y)),Math.Max(p0.z,Math.Max(p1.z,p2.z))));
+    }
+    for(a=0; a<vertices.Count; a++) grid.addVertex(a, vertices[a].coord);
+    msg.add_mesM("Grid1: "+grid.nx+"x"+grid.ny+"x"+grid.nz+" cells (h="+grid.h.ToString("0.00e+0")+")\n");
+    isSet_Grid1=true;  msg.status_memo="";
+  }
+
   public void Grid1_free() {
     grid= new t_GridData();  isSet_Grid1=false;
   }
@@ -751,5 +767,10 @@ partial class t_GMesh {
     msg.status_memo="";
     return L1;
   }
+
+  public void getStatistics(bool detail) { throw new NotImplementedException(); }
+  public void getMemoryUsage() { throw new NotImplementedException(); }
+  public void testFs_intersect() { throw new NotImplementedException(); }
+  public void testVs_pinchclose() { throw new NotImplementedException(); }
 
 }

@@ -437,4 +437,21 @@ internal partial class t_MTgenerator
 			}
 		}
 	}
+	/// <summary>
+	/// Index of a vertex already listed in cell (j, k) of the slab at point p, else -1. Points built
+	/// along different paths may differ in the last bits, so the match takes a tolerance far below l.
+	/// </summary>
+	public int hasPointVox(t_Vector p, int j, int k, int slab)
+	{
+		double tol = vox.l * 1e-6;
+		foreach (int index in remember[j, k, slab])
+		{
+			t_Vector q = gm.vertices[index].coord;
+			if (Math.Abs(q.x - p.x) < tol && Math.Abs(q.y - p.y) < tol && Math.Abs(q.z - p.z) < tol)
+			{
+				return index;
+			}
+		}
+		return -1;
+	}
 }

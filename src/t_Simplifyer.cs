@@ -1708,4 +1708,8 @@ partial class t_Simplifyer
         return true;
     }
 
+    public t_Vector getOptNewPos_checkRVE(int n1, int n2) { throw new NotImplementedException(); }
+    public void contractEdge(int ei) { throw new NotImplementedException(); }
+    public void compress_GM() { throw new NotImplementedException(); }
+
 } /* END-class */

@@ -475,6 +475,9 @@ class t_VolumeMeshConverter : IDisposable
         }
     }
 
+    public void writeWIN_GM() { throw new NotImplementedException(); }
+    public void writeWIN_GM_pGB() { throw new NotImplementedException(); }
+
     public bool correctCT(string[] CnCheckText, string fn)
     {
         StreamWriter s = null;
