@@ -768,6 +768,28 @@ partial class t_GMesh {
     return L1;
   }
 
+  // Two triangles intersect when an edge of one passes through the other (Moeller-Trumbore with
+  // the edge as segment); triangles lying in one plane are not counted.
+  public static bool Fs_intersect(t_Vector a0,t_Vector a1,t_Vector a2, t_Vector b0,t_Vector b1,t_Vector b2) {
+    return E_cutsF(a0,a1, b0,b1,b2) || E_cutsF(a1,a2, b0,b1,b2) || E_cutsF(a2,a0, b0,b1,b2)
+        || E_cutsF(b0,b1, a0,a1,a2) || E_cutsF(b1,b2, a0,a1,a2) || E_cutsF(b2,b0, a0,a1,a2);
+  }
+
+  public static bool E_cutsF(t_Vector p,t_Vector q, t_Vector v0,t_Vector v1,t_Vector v2) {
+    t_Vector d= q-p, e1= v1-v0, e2= v2-v0;
+    t_Vector h= Module1.crossProduct(d,e2);
+    double det= Module1.dotProduct(e1,h);
+    if(Math.Abs(det) <= 1e-12*d.abs()*e1.abs()*e2.abs()) return false;
+    t_Vector s= p-v0;
+    double u= Module1.dotProduct(s,h)/det;
+    if(u<0 || u>1) return false;
+    t_Vector qq= Module1.crossProduct(s,e1);
+    double v= Module1.dotProduct(d,qq)/det;
+    if(v<0 || u+v>1) return false;
+    double t= Module1.dotProduct(e2,qq)/det;
+    return t>=0 && t<=1;
+  }
+
   public void getStatistics(bool detail) { throw new NotImplementedException(); }
   public void getMemoryUsage() { throw new NotImplementedException(); }
   public void testFs_intersect() { throw new NotImplementedException(); }
