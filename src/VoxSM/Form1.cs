@@ -534,10 +534,10 @@ namespace VoxSM
             openFileDialog1.Filter = "*.val|*.val|*.*|*.*";
             if (openFileDialog1.ShowDialog() != DialogResult.Cancel)
             {
-                // The folder is the file path up to the last backslash. For example, "C:\d\a.val"
+                // The folder is the file path up to the last directory separator. For example, "C:\d\a.val"
                 // gives "C:\d". Both dialogs follow it.
-                openFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
-                this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+                openFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+                this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 // The voxel object is replaced before the filename is set, so readVal fills a
                 // fresh t_VOX.
@@ -563,8 +563,8 @@ namespace VoxSM
 
             if (saveFileDialog1.ShowDialog() != DialogResult.Cancel)
             {
-                openFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\"));
-                this.saveFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\"));
+                openFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+                this.saveFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 this.vox.filename = saveFileDialog1.FileName;
 
                 this.richTextBox_VOX.AppendText(Module1.cy(this.vox.filename + "\n"));
@@ -583,8 +583,8 @@ namespace VoxSM
             openFileDialog1.Filter = "*.SMt|*.SMt|*.*|*.*";
             if (openFileDialog1.ShowDialog() != DialogResult.Cancel)
             {
-                openFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
-                this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+                openFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+                this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 this.initMESH();
                 this.gm.autoReconstruct = this.checkBox_autoReconGM.Checked;
@@ -610,8 +610,8 @@ namespace VoxSM
             this.saveFileDialog1.FileName = this.gm.filename;
             if (saveFileDialog1.ShowDialog() != DialogResult.Cancel)
             {
-                openFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\"));
-                this.saveFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\"));
+                openFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+                this.saveFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 this.gm.filename = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("."));
                 // The current log text is handed to the mesh before the save starts.
