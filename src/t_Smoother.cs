@@ -207,8 +207,50 @@ public void CheckApplyDeltas( ref double[,] d, double fact){
 }
 
 public void stretch_shortEdges(){
-	MessageBox.Show("not implemented yet..\n"+
-                    " -> add code to  t_Smoother::stretch_shortEdges(void) .");
+	// init
+	if( gm.isSet_areaNs ){   gm.Fs_areaNs=null;  gm.isSet_areaNs=false; }
+	if( gm.isSet_FsKps ){    gm.Fs_Kps=null;     gm.isSet_FsKps=false;  }
+	if( gm.isSet_Grid1 ){    gm.grid=new t_GridData();
+	                       gm.isSet_Grid1=false;  }
+	if( !gm.isSet_Vregs)  gm.Vregs_get();
+	if( !gm.isSet_Enodes || !gm.isSet_Vedgs ) gm.Enodes_Efaces_Vedges_get();
+	msg.printMstatus = true;
+	DateTime T = DateTime.Now;
+	msg.add_mes("> __stretch short edges__ MESH:\n n="+SE_repetitions.ToString()+", eLmax="
+	           +SE_eLmax.ToString("0.#####")+", factor="+SE_factor.ToString("0.#####")+", "
+	           +gm.get_fixRVE_String()+"\n iterate ...");
+
+	// Each pass measures on the old coordinates and sums the moves, applied at once by
+	// CheckApplyDeltas (box faces held with fixRVE).
+	var d = new double[gm.vertices.Count, 3];
+	for(int rep=0; rep<SE_repetitions; ++rep){
+		msg.status_memo = rep.ToString()+"/"+SE_repetitions.ToString();
+		Array.Clear(d, 0, d.Length);
+		int cnt=0;
+		for(int e=0; e<gm.edges.Count; ++e){
+			int n0 = gm.edges[e].nodes[0];  int n1 = gm.edges[e].nodes[1];
+			double Lo = 0.0; // longest other edge at both ends
+			foreach(int n in gm.edges[e].nodes)
+				foreach(int ee in gm.vertices[n].edges){
+					if(ee==e) continue;
+					double L = ( gm.vertices[ gm.edges[ee].nodes[1] ].coord
+					           - gm.vertices[ gm.edges[ee].nodes[0] ].coord ).abs();
+					if(L>Lo) Lo = L;
+				}
+			t_Vector dv = gm.vertices[n1].coord - gm.vertices[n0].coord;
+			if( dv.abs() >= SE_eLmax*Lo ) continue;
+			// each end moves apart by half the increase
+			dv = dv*( (SE_factor-1.0)/2.0 );
+			d[n0,0]-=dv.x;  d[n0,1]-=dv.y;  d[n0,2]-=dv.z;
+			d[n1,0]+=dv.x;  d[n1,1]+=dv.y;  d[n1,2]+=dv.z;
+			++cnt;
+		}
+		this.CheckApplyDeltas( ref d, 1.0 );
+		msg.add_mesM( ( rep+1 ).ToString("0000")+": "+cnt.ToString()+"\n" );
+	}
+
+	// done
+	freeHandles(); msg.add_mes("done ("+Module1.cz(T)+")\n"); msg.status_memo = "";
 }
 
 } // class
