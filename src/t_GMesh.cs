@@ -385,6 +385,22 @@ partial class t_GMesh {
 
 //-Grid
 
+  // Cells are cubes of the longest box side / gridN_inp (of the shortest with gridN_asMin).
+  public void Grid1_get() { int a;
+    msg.status_memo="Grid1 ..";
+    double L= gridN_asMin ? Math.Min(Lx,Math.Min(Ly,Lz)) : Math.Max(Lx,Math.Max(Ly,Lz));
+    grid= new t_GridData();
+    grid.set(L/gridN_inp, Lx,Ly,Lz);
+    for(a=0; a<faces.Count; a++) {
+        t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
+        grid.addFace(a, new t_Vector(Math.Min(p0.x,Math.Min(p1.x,p2.x)),Math.Min(p0.y,Math.Min(p1.y,p2.y)),Math.Min(p0.z,Math.Min(p1.z,p2.z))),
+                        new t_Vector(Math.Max(p0.x,Math.Max(p1.x,p2.x)),Math.Max(p0.y,Math.Max(p1.y,p2.y)),Math.Max(p0.z,Math.Max(p1.z,p2.z))));
+    }
+    for(a=0; a<vertices.Count; a++) grid.addVertex(a, vertices[a].coord);
+    msg.add_mesM("Grid1: "+grid.nx+"x"+grid.ny+"x"+grid.nz+" cells (h="+grid.h.ToString("0.00e+0")+")\n");
+    isSet_Grid1=true;  msg.status_memo="";
+  }
+
   public void Grid1_free() {
     grid= new t_GridData();  isSet_Grid1=false;
   }
@@ -751,5 +767,32 @@ partial class t_GMesh {
     msg.status_memo="";
     return L1;
   }
+
+  // Two triangles intersect when an edge of one passes through the other (Moeller-Trumbore with
+  // the edge as segment); triangles lying in one plane are not counted.
+  public static bool Fs_intersect(t_Vector a0,t_Vector a1,t_Vector a2, t_Vector b0,t_Vector b1,t_Vector b2) {
+    return E_cutsF(a0,a1, b0,b1,b2) || E_cutsF(a1,a2, b0,b1,b2) || E_cutsF(a2,a0, b0,b1,b2)
+        || E_cutsF(b0,b1, a0,a1,a2) || E_cutsF(b1,b2, a0,a1,a2) || E_cutsF(b2,b0, a0,a1,a2);
+  }
+
+  public static bool E_cutsF(t_Vector p,t_Vector q, t_Vector v0,t_Vector v1,t_Vector v2) {
+    t_Vector d= q-p, e1= v1-v0, e2= v2-v0;
+    t_Vector h= Module1.crossProduct(d,e2);
+    double det= Module1.dotProduct(e1,h);
+    if(Math.Abs(det) <= 1e-12*d.abs()*e1.abs()*e2.abs()) return false;
+    t_Vector s= p-v0;
+    double u= Module1.dotProduct(s,h)/det;
+    if(u<0 || u>1) return false;
+    t_Vector qq= Module1.crossProduct(s,e1);
+    double v= Module1.dotProduct(d,qq)/det;
+    if(v<0 || u+v>1) return false;
+    double t= Module1.dotProduct(e2,qq)/det;
+    return t>=0 && t<=1;
+  }
+
+  public void getStatistics(bool detail) { throw new NotImplementedException(); }
+  public void getMemoryUsage() { throw new NotImplementedException(); }
+  public void testFs_intersect() { throw new NotImplementedException(); }
+  public void testVs_pinchclose() { throw new NotImplementedException(); }
 
 }
