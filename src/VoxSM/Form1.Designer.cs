@@ -1948,7 +1948,7 @@ namespace VoxSM
             this.textBox3.ReadOnly = true;
             this.textBox3.Size = new System.Drawing.Size(379, 56);
             this.textBox3.TabIndex = 2;
-            this.textBox3.Text = "-p: tetrahedralize the PLC, -q: quality mesh,\n-A: region attributes, -a: volume constraint";
+            this.textBox3.Text = "-p: tetrahedralize the PLC, -q: quality mesh,\r\n-A: region attributes, -a: volume constraint";
             // 
             // radioButton_TG_outCmdW
             // 
@@ -2711,8 +2711,8 @@ namespace VoxSM
             // 
             // Form1
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(1184, 761);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.statusStrip1);
