@@ -534,9 +534,10 @@ partial class t_GMesh {
     for(a=0; a<faces.Count; a++) {
         s="get BMs.. "+((double)(a)/((double)(faces.Count))*100).ToString("N1")+"%";
         msg.status_memo=s;  l= faces[a].regions[0];  k= faces[a].regions[1];
-        // Region -1 is remapped to -100000 so that after the division by 100000 under MatOnly it
-        // still gives -1 and stays apart from material 0.
-        if(l==-1) { l=-100000;
+        // Region -1 (on either side: scanGrid puts it first or second) is remapped to -100000 so
+        // that after the division by 100000 under MatOnly it still gives -1 and stays apart from
+        // material 0.
+        if(l==-1 || k==-1) { if(l==-1) l=-100000; else k=-100000;
             // c counts the faces later left out by hideRVE; the face count in the header is
             // faces.Count-c, so both must use the same test.
             if(hideRVE) c++;
@@ -552,9 +553,9 @@ partial class t_GMesh {
         }
         if(cix==-1) { lst.Add(new List<int>(2));  cix=lst.Count-1;  lst[cix].Add(l);  lst[cix].Add(k);  }
         // The tag is 1-based (cix+1) so no boundary-marker pair gets 0; tgl[a] is -1 when
-        // regions_tmpSurf is set and the first region is -1.
+        // regions_tmpSurf is set and a region is -1.
         tgl[a]= cix+1;
-        if(regions_tmpSurf && faces[a].regions[0]==-1) tgl[a]= -1;
+        if(regions_tmpSurf && faces[a].regions.Contains(-1)) tgl[a]= -1;
     }
       List<int> ReD= new List<int>();
     bool vistk= true;
@@ -589,7 +590,7 @@ partial class t_GMesh {
             // With a parts list, the header count must match the later writing loop exactly: same
             // hideRVE test and same ReD membership test on either region.
             for(a=0; a<faces.Count; a++) {
-                if((faces[a].regions[0]!=-1 || !hideRVE)
+                if((!faces[a].regions.Contains(-1) || !hideRVE)
                     && (ReD.Contains(faces[a].regions[0]) || ReD.Contains(faces[a].regions[1]))) x++;
             }
             sw.WriteLine("0 3 0 0"+"\n"+"\n"+x.ToString()+"  1");
@@ -598,7 +599,7 @@ partial class t_GMesh {
         }
     n_=0;
     foreach( t_Face ff in faces ) {
-        if(ff.regions[0]==-1 && hideRVE) n_++;
+        if(ff.regions.Contains(-1) && hideRVE) n_++;
         else if(vistk && !ReD.Contains(ff.regions[0]) && !ReD.Contains(ff.regions[1])) n_++;
         else {
             // n_ counts every face, skipped or written, so tgl[n_] stays aligned with the face
