@@ -791,9 +791,105 @@ partial class t_GMesh {
     return t>=0 && t<=1;
   }
 
-  public void getStatistics(bool detail) { throw new NotImplementedException(); }
-  public void getMemoryUsage() { throw new NotImplementedException(); }
-  public void testFs_intersect() { throw new NotImplementedException(); }
-  public void testVs_pinchclose() { throw new NotImplementedException(); }
+//-Faces
+
+  public void getStatistics(bool detail) { int a,b;  double Amin,Amax,Aav, Qmin,Qmax,Qav;  string s;
+    double[] fA= new double[faces.Count], fQ= new double[faces.Count];  List<double> es= new List<double>(3);
+    Amin=1.23456789e99;  Amax=0;  Aav=0;  Qmin=1.23456789e99;  Qmax=0;  Qav=0;
+    for(a=0; a<faces.Count; a++) {
+      msg.status_memo="Fs Stats "+((double)(a)/((double)(faces.Count))*100).ToString("N2")+"%";
+      t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
+      if(isSet_areaNs) fA[a]= Fs_areaNs[a].abs();
+      else fA[a]= Module1.crossProduct(p1-p0,p2-p0).abs()/2;
+      fQ[a]= Module1.di(p0,p1,p2, fA[a], ref es);
+      Aav+= fA[a];  if(fA[a]<Amin) Amin= fA[a];  if(fA[a]>Amax) Amax= fA[a];
+      Qav+= fQ[a];  if(fQ[a]<Qmin) Qmin= fQ[a];  if(fQ[a]>Qmax) Qmax= fQ[a];
+    }
+    Aav/= faces.Count;  Qav/= faces.Count;
+    s= "Faces: "+faces.Count.ToString("N0")+"\n fA: "+Amin.ToString("0.000e+0")+", <"+Aav.ToString("0.000e+0")+">, "+Amax.ToString("0.000e+0")
+        +"\n fQ: "+Qmin.ToString("0.000e+0")+", <"+Qav.ToString("0.000e+0")+">\n";
+    if(detail) {
+      // 10 equal bins from min to max of each; the max falls into the last bin.
+      int[,] hst= new int[2,10];
+      for(a=0; a<faces.Count; a++) {
+        b= Amax>Amin ? (int)((fA[a]-Amin)/(Amax-Amin)*10) : 0;  hst[0,Math.Min(b,9)]++;
+        b= Qmax>Qmin ? (int)((fQ[a]-Qmin)/(Qmax-Qmin)*10) : 0;  hst[1,Math.Min(b,9)]++;
+      }
+      s+= "     fA from       #      fQ from       #\n";
+      for(b=0; b<10; b++)
+        s+= "  "+(Amin+(Amax-Amin)*b/10).ToString("0.000e+0")+Module1.da(hst[0,b],8)
+            +"    "+(Qmin+(Qmax-Qmin)*b/10).ToString("0.000e+0")+Module1.da(hst[1,b],8)+"\n";
+    }
+    msg.add_mesM(s);  msg.status_memo="";
+  }
+
+  public void getMemoryUsage() { int a;  double MB= 1024*1024*1.0;
+    string[] nm= {" Vs[]      : "," Fs[]      : "," Es[]      : "," areaNs[]  : "," Kp's[]    : "," Grid1[]   : "};
+    double[] loc_Bytes= new double[6], all_Bytes= new double[6];
+    // Estimate: an 8-byte reference per item (+3 doubles coord per vertex), 4 bytes per index in the
+    // item's lists, 3 doubles per area normal, 10 per Kp, 4 bytes per grid entry. The percentage
+    // compares used Count against allocated Capacity.
+    loc_Bytes[0]= (8+3*8)*vertices.Count;  all_Bytes[0]= (8+3*8)*vertices.Capacity;
+    foreach(t_Vertex v in vertices) { loc_Bytes[0]+= 4*(v.regions.Count+v.neighbors.Count+v.edges.Count);
+        all_Bytes[0]+= 4*(v.regions.Capacity+v.neighbors.Capacity+v.edges.Capacity); }
+    loc_Bytes[1]= 8*faces.Count;  all_Bytes[1]= 8*faces.Capacity;
+    foreach(t_Face f in faces) { loc_Bytes[1]+= 4*(f.nodes.Count+f.regions.Count);  all_Bytes[1]+= 4*(f.nodes.Capacity+f.regions.Capacity); }
+    loc_Bytes[2]= 8*edges.Count;  all_Bytes[2]= 8*edges.Capacity;
+    foreach(t_Edge e in edges) { loc_Bytes[2]+= 4*(e.nodes.Count+e.faces.Count);  all_Bytes[2]+= 4*(e.nodes.Capacity+e.faces.Capacity); }
+    if(isSet_areaNs) { loc_Bytes[3]= 3*8*Fs_areaNs.Length;  all_Bytes[3]= loc_Bytes[3]; }
+    if(isSet_FsKps) { loc_Bytes[4]= 10*8*Fs_Kps.Length;  all_Bytes[4]= loc_Bytes[4]; }
+    if(isSet_Grid1) {
+      foreach(List<int> c in grid.Fs) { loc_Bytes[5]+= 4*c.Count;  all_Bytes[5]+= 4*c.Capacity; }
+      foreach(List<int> c in grid.Vs) { loc_Bytes[5]+= 4*c.Count;  all_Bytes[5]+= 4*c.Capacity; }
+    }
+    // The lists of Vs, Fs, Es are always printed (empty: 0/0 gives NaN), the others when set.
+    for(a=0; a<6; a++) if(a<3 || all_Bytes[a]>0)
+      msg.add_mesM(nm[a]+(loc_Bytes[a]/all_Bytes[a]*100).ToString("N1")+"% of "+(all_Bytes[a]/MB).ToString("N2")+" MB\n");
+  }
+
+//-Tests
+
+  // Each face is tested against the grid's faces near its box with a higher index, so each pair once.
+  public void testFs_intersect() { int a,n=0;  string s="";  List<int> nf;
+    if(!isSet_Grid1) Grid1_get();
+    msg.add_mesM("> check Fs intersect ..\n");
+    for(a=0; a<faces.Count; a++) {
+      msg.status_memo="test Fs "+((double)(a)/((double)(faces.Count))*100).ToString("N2")+"%";
+      t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
+      nf= grid.near(grid.Fs, new t_Vector(Math.Min(p0.x,Math.Min(p1.x,p2.x)),Math.Min(p0.y,Math.Min(p1.y,p2.y)),Math.Min(p0.z,Math.Min(p1.z,p2.z))),
+                   new t_Vector(Math.Max(p0.x,Math.Max(p1.x,p2.x)),Math.Max(p0.y,Math.Max(p1.y,p2.y)),Math.Max(p0.z,Math.Max(p1.z,p2.z))));
+      foreach(int b in nf) {
+        if(b<=a || Module1.dv(faces[a].nodes,faces[b].nodes).Count>0) continue;
+        if(Fs_intersect(p0,p1,p2, vertices[faces[b].nodes[0]].coord,vertices[faces[b].nodes[1]].coord,vertices[faces[b].nodes[2]].coord)) {
+          n++;  s+= Module1.da(a,8)+" x"+Module1.da(b,8)+"  (regs "+faces[a].regions[0]+"|"+faces[a].regions[1]
+              +" x "+faces[b].regions[0]+"|"+faces[b].regions[1]+")\n";
+        }
+      }
+    }
+    msg.add_mesM("Fs intersecting: -> "+n.ToString()+"\n"+s);  msg.status_memo="";
+  }
+
+  // Vertex pairs nearer than pc_dmin from the grid's cells; a pair on one face (the face is listed
+  // in the cell of either vertex) shares an edge and is left out.
+  public void testVs_pinchclose() { int a,n=0;  string s="";  List<int> nv, nf;  double d;
+    if(!isSet_Grid1) Grid1_get();
+    msg.add_mesM("> check Vs pinch-close (d<"+pc_dmin.ToString("0.0##e+0")+") ..\n");
+    t_Vector dd= new t_Vector(pc_dmin,pc_dmin,pc_dmin);
+    for(a=0; a<vertices.Count; a++) {
+      msg.status_memo="test Vs "+((double)(a)/((double)(vertices.Count))*100).ToString("N2")+"%";
+      t_Vector p= vertices[a].coord;
+      nv= grid.near(grid.Vs, p-dd, p+dd);
+      nf= null;
+      foreach(int b in nv) {
+        if(b<=a) continue;
+        d= (vertices[b].coord-p).abs();
+        if(d>=pc_dmin) continue;
+        if(nf==null) nf= grid.near(grid.Fs, p, p).FindAll(f => faces[f].nodes.Contains(a));
+        if(nf.Exists(f => faces[f].nodes.Contains(b))) continue;
+        n++;  s+= Module1.da(a,8)+" -"+Module1.da(b,8)+"  d="+d.ToString("0.000e+0")+"\n";
+      }
+    }
+    msg.add_mesM("Vs pinch-close: -> "+n.ToString()+"\n"+s);  msg.status_memo="";
+  }
 
 }
