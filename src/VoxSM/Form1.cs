@@ -219,15 +219,15 @@ namespace VoxSM
         /// </summary>
         private void GUI_setAllReconstruct_noChange()
         {
-            this.radioButton_Vregs_nth.Select();
-            this.radioButton_Vneighs_nth.Select();
-            this.radioButton_Vedgs_nth.Select();
-            this.radioButton_Enodes_nth.Select();
-            this.radioButton_Efaces_nth.Select();
-            this.radioButton_areaNs_nth.Select();
-            this.radioButton_sVabs_nth.Select();
+            this.radioButton_Vregs_nth.Checked = true;
+            this.radioButton_Vneighs_nth.Checked = true;
+            this.radioButton_Vedgs_nth.Checked = true;
+            this.radioButton_Enodes_nth.Checked = true;
+            this.radioButton_Efaces_nth.Checked = true;
+            this.radioButton_areaNs_nth.Checked = true;
+            this.radioButton_sVabs_nth.Checked = true;
 
-            this.radioButton_GridData1_nth.Select();
+            this.radioButton_GridData1_nth.Checked = true;
         }
 
         private void button_dataFNG_unselectAll_Click(object sender, EventArgs e)
@@ -252,20 +252,20 @@ namespace VoxSM
 
         /// <summary>
         /// Edge nodes, edge faces and vertex edges are built together: choosing "get" for one
-        /// selects "get" for all three. Each Select raises the other handlers, but the chain stops
+        /// selects "get" for all three. Each check raises the other handlers, but the chain stops
         /// because selecting an already-checked button does not change it again.
         /// </summary>
         private void RVEdataGUI_EdgesCouple()
         {
-            this.radioButton_Enodes_get.Select();
-            this.radioButton_Efaces_get.Select();
-            this.radioButton_Vedgs_get.Select();
+            this.radioButton_Enodes_get.Checked = true;
+            this.radioButton_Efaces_get.Checked = true;
+            this.radioButton_Vedgs_get.Checked = true;
         }
 
         private void radioButton_sVabs_get_CheckedChanged(object sender, EventArgs e)
         {
             // Building sVabs also selects building areaNs.
-            if (this.radioButton_sVabs_get.Checked) { this.radioButton_areaNs_get.Select(); }
+            if (this.radioButton_sVabs_get.Checked) { this.radioButton_areaNs_get.Checked = true; }
         }
 
         /// <summary>
