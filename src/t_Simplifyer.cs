@@ -1708,8 +1708,314 @@ partial class t_Simplifyer
         return true;
     }
 
-    public t_Vector getOptNewPos_checkRVE(int n1, int n2) { throw new NotImplementedException(); }
-    public void contractEdge(int ei) { throw new NotImplementedException(); }
-    public void compress_GM() { throw new NotImplementedException(); }
+    /// <summary>
+    /// New point of edge n1-n2: with costs h_Q (getQ_ofEsV1V2) and its point of least error, else
+    /// the focal point, i.e. the end with more regions or the midpoint (Q singular -> TestRuns[15],
+    /// no costs, FP options); fixR4p keeps a corner (r4+) in place. Always through checkRVE_Boarder.
+    /// </summary>
+    public t_Vector getOptNewPos_checkRVE(int n1, int n2)
+    {
+        int r1 = gm.vertices[n1].regions.Count;
+        int r2 = gm.vertices[n2].regions.Count;
+
+        // focal point:
+        t_Vector newP;
+        if (r1 > r2) newP = gm.vertices[n1].coord;
+        else if (r2 > r1) newP = gm.vertices[n2].coord;
+        else newP = (gm.vertices[n1].coord + gm.vertices[n2].coord) * 0.5d;
+
+        if (s_EH_useCosts) h_Q = getQ_ofEsV1V2(n1, n2);
+
+        // corner stays (two corners: n1 stays):
+        if (s_EH_fixR4p && (r1 >= 4 || r2 >= 4))
+        {
+            if (r1 == r2) newP = gm.vertices[n1].coord;
+            return checkRVE_Boarder(newP, n1, n2);
+        }
+        if (!s_EH_useCosts) return checkRVE_Boarder(newP, n1, n2);
+
+        bool useFP = (s_EH_FPr3p && r1 >= 3 && r2 >= 3)
+                  || (s_EH_FPr2 && r1 == 2 && r2 == 2 && (!s_EH_FPr2flat || Fs_areFlat(hQ12faces, s_EH_FPr2flatTol)));
+        if (useFP && s_EH_r0cost)
+        {
+            // no FP at null regions (not -1):
+            for (int e = 0; e < 2; e++)
+            {
+                List<int> regs = gm.vertices[e == 0 ? n1 : n2].regions;
+                for (int i = 0; i < regs.Count; i++)
+                {
+                    if (regs[i] / 100000 == 0 && regs[i] != -1) { useFP = false; break; }
+                }
+            }
+        }
+
+        if (!useFP)
+        {
+            t_Vector minP = newP;
+            if (h_Q.minPoint(ref minP)) { newP = minP; }
+            else { TestRuns[15]++; }
+        }
+        return checkRVE_Boarder(newP, n1, n2);
+    }
+    /// <summary>
+    /// true when the unit normals of the faces lie within tol of each other (either side).
+    /// </summary>
+    private bool Fs_areFlat(List<int> fis, double tol)
+    {
+        for (int i = 0; i < fis.Count; i++)
+        {
+            t_Vector ni = gm.Fs_areaNs[fis[i]].norm();
+            for (int j = i + 1; j < fis.Count; j++)
+            {
+                t_Vector nj = gm.Fs_areaNs[fis[j]].norm();
+                if (Module1.dotProduct(ni, nj) < 0.0d) nj = nj * -1.0d;
+                if ((ni - nj).abs() > tol) return false;
+            }
+        }
+        return true;
+    }
+
+
+    /// <summary>
+    /// Contracts edge ei (hn2 into hn1 at Es_newPs[ei]) when calc_tmpResultingChanges,
+    /// Test_V_haveMin3Es and, if set, the pinch-close and intersection tests pass; then gm, the
+    /// cleared flags, the grid and the heap are updated. A rejection leaves gm untouched.
+    /// </summary>
+    public void contractEdge(int ei)
+    {
+        msg.performance.getTime_ms(1, true);
+        bool ok = calc_tmpResultingChanges(ei);
+        if (ok) ok = Test_V_haveMin3Es();
+        SimpTimes[0] += msg.performance.getTime_ms(1, true) / 1000.0d;
+        if (!ok) return;
+
+        if (sT_pinchCloseT)
+        {
+            ok = Test_pinchClose();
+            SimpTimes[1] += msg.performance.getTime_ms(1, true) / 1000.0d;
+            if (!ok) return;
+        }
+        if (sT_intersectionT)
+        {
+            ok = Test_Fs_intersect();
+            SimpTimes[2] += msg.performance.getTime_ms(1, true) / 1000.0d;
+            if (!ok) return;
+        }
+
+        //apply:
+        if (gm.isSet_Grid1)
+        {
+            gm.grid.removeVertex(hn1, gm.vertices[hn1].coord);
+            gm.grid.removeVertex(hn2, gm.vertices[hn2].coord);
+            gm.grid.addVertex(hn1, hv.coord);
+        }
+        gm.vertices[hn1].copyFrom(hv);
+
+        for (int f = 0; f < hFaces.Count; f++)
+        {
+            int fi = hFaceIs[f];
+            gm.faces[fi].copyFrom(hFaces[f]);
+            gm.Fs_areaNs[fi] = hFs_areaNs[f];
+            setP1P2P3_hFaces(f);
+            if (s_EH_useCosts) gm.Fs_Kps[fi] = Module1.dn(p1, p2, p3, hFs_areaNs[f].norm());
+            if (gm.isSet_Grid1)
+            {
+                gm.grid.addFace(fi, new t_Vector(Math.Min(p1.x, Math.Min(p2.x, p3.x)), Math.Min(p1.y, Math.Min(p2.y, p3.y)), Math.Min(p1.z, Math.Min(p2.z, p3.z))),
+                                    new t_Vector(Math.Max(p1.x, Math.Max(p2.x, p3.x)), Math.Max(p1.y, Math.Max(p2.y, p3.y)), Math.Max(p1.z, Math.Max(p2.z, p3.z))));
+            }
+        }
+        for (int e = 0; e < hEdges.Count; e++) { gm.edges[hEdgeIs[e]].copyFrom(hEdges[e]); }
+        for (int n = 0; n < hNeighs.Count; n++) { gm.vertices[hNeighIs[n]].copyFrom(hNeighs[n]); }
+
+        Vs_isCleared[hn2] = true;
+        cleared_Vs.Add(hn2);
+        for (int f = 0; f < hfaceIsToClear.Count; f++)
+        {
+            int fi = hfaceIsToClear[f];
+            Fs_isCleared[fi] = true;
+            cleared_Fs.Add(fi);
+            // off the edges that still list it (e.g. the far edge of a duplicated face):
+            for (int k = 0; k < 3; k++)
+            {
+                int n = gm.faces[fi].nodes[k];
+                if (n == hn2) n = hn1;
+                for (int e = 0; e < gm.vertices[n].edges.Count; e++) { gm.edges[gm.vertices[n].edges[e]].faces.Remove(fi); }
+            }
+        }
+        for (int e = 0; e < hedgeIsToClear.Count; e++) { Es_isCleared[hedgeIsToClear[e]] = true; }
+
+        /*analyze:*/TestRejections[0]++;
+        updateHeap();
+        SimpTimes[3] += msg.performance.getTime_ms(1, true) / 1000.0d;
+    }
+
+    /// <summary>
+    /// Pinch-close: no vertex outside the patch (hv, hn2, the neighbours) comes nearer to hv, to a
+    /// new edge or to a new face than Tpc_dMin(Tpc_lVhv(v)), and no face or edge without a patch
+    /// vertex nearer to hv than that of its nodes. Candidates come from the grid cells within the
+    /// smallest such distance (from heLmax) of the patch. Counts tPC_details.
+    /// </summary>
+    private bool Test_pinchClose()
+    {
+        TestRuns[13]++;
+        double dR = Tpc_dMin(heLmax, sT_dThres, sT_dFac);
+        t_Vector d = new t_Vector(dR, dR, dR);
+        t_Vector lo = hv.coord, hi = hv.coord;
+        for (int n = 0; n < hNeighIs.Count; n++)
+        {
+            t_Vector c = gm.vertices[hNeighIs[n]].coord;
+            lo = new t_Vector(Math.Min(lo.x, c.x), Math.Min(lo.y, c.y), Math.Min(lo.z, c.z));
+            hi = new t_Vector(Math.Max(hi.x, c.x), Math.Max(hi.y, c.y), Math.Max(hi.z, c.z));
+        }
+
+        List<int> nearVs = gm.grid.near(gm.grid.Vs, lo - d, hi + d);
+        for (int i = 0; i < nearVs.Count; i++)
+        {
+            int vi = nearVs[i];
+            if (Vs_isCleared[vi] || vi == hn1 || vi == hn2 || hNeighIs.Contains(vi)) continue;
+            t_Vector v = gm.vertices[vi].coord;
+            double dMin = Tpc_dMin(Tpc_lVhv(vi), sT_dThres, sT_dFac);
+
+            if ((v - hv.coord).abs() < dMin) { tPC_details[0]++; TestRejections[13]++; return false; }
+            for (int e = 0; e < hNeighIs.Count; e++)
+            {
+                if (dist_PE(v, hv.coord, gm.vertices[hNeighIs[e]].coord) < dMin) { tPC_details[3]++; TestRejections[13]++; return false; }
+            }
+            for (int f = 0; f < hFaces.Count; f++)
+            {
+                setP1P2P3_hFaces(f);
+                if (dist_PF(v, p1, p2, p3) < dMin) { tPC_details[4]++; TestRejections[13]++; return false; }
+            }
+        }
+
+        List<int> nearFs = gm.grid.near(gm.grid.Fs, hv.coord - d, hv.coord + d);
+        for (int i = 0; i < nearFs.Count; i++)
+        {
+            int fi = nearFs[i];
+            if (Fs_isCleared[fi]) continue;
+            List<int> fn = gm.faces[fi].nodes;
+            bool[] inPatch = new bool[3];
+            bool touches = false;
+            for (int k = 0; k < 3; k++)
+            {
+                inPatch[k] = (fn[k] == hn1 || fn[k] == hn2 || hNeighIs.Contains(fn[k]));
+                if (inPatch[k]) touches = true;
+            }
+            if (!touches)
+            {
+                double l = Math.Max(Tpc_lVhv(fn[0]), Math.Max(Tpc_lVhv(fn[1]), Tpc_lVhv(fn[2])));
+                if (dist_PF(hv.coord, gm.vertices[fn[0]].coord, gm.vertices[fn[1]].coord, gm.vertices[fn[2]].coord) < Tpc_dMin(l, sT_dThres, sT_dFac))
+                { tPC_details[1]++; TestRejections[13]++; return false; }
+                continue;
+            }
+            // a face at the patch: its sides without a patch vertex
+            for (int k = 0; k < 3; k++)
+            {
+                int a = fn[k], b = fn[(k + 1) % 3];
+                if (inPatch[k] || inPatch[(k + 1) % 3]) continue;
+                double l = Math.Max(Tpc_lVhv(a), Tpc_lVhv(b));
+                if (dist_PE(hv.coord, gm.vertices[a].coord, gm.vertices[b].coord) < Tpc_dMin(l, sT_dThres, sT_dFac))
+                { tPC_details[2]++; TestRejections[13]++; return false; }
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// No new face may cut a face (not cleared, not around hv) that it shares no vertex with.
+    /// </summary>
+    private bool Test_Fs_intersect()
+    {
+        TestRuns[14]++;
+        for (int f = 0; f < hFaces.Count; f++)
+        {
+            setP1P2P3_hFaces(f);
+            t_Vector lo = new t_Vector(Math.Min(p1.x, Math.Min(p2.x, p3.x)), Math.Min(p1.y, Math.Min(p2.y, p3.y)), Math.Min(p1.z, Math.Min(p2.z, p3.z)));
+            t_Vector hi = new t_Vector(Math.Max(p1.x, Math.Max(p2.x, p3.x)), Math.Max(p1.y, Math.Max(p2.y, p3.y)), Math.Max(p1.z, Math.Max(p2.z, p3.z)));
+            List<int> nearFs = gm.grid.near(gm.grid.Fs, lo, hi);
+            for (int i = 0; i < nearFs.Count; i++)
+            {
+                int fi = nearFs[i];
+                if (Fs_isCleared[fi] || hFaceIs.Contains(fi) || hfaceIsToClear.Contains(fi)) continue;
+                List<int> fn = gm.faces[fi].nodes;
+                if (hFaces[f].nodes.Contains(fn[0]) || hFaces[f].nodes.Contains(fn[1]) || hFaces[f].nodes.Contains(fn[2])) continue;
+                if (t_GMesh.Fs_intersect(p1, p2, p3, gm.vertices[fn[0]].coord, gm.vertices[fn[1]].coord, gm.vertices[fn[2]].coord))
+                {
+                    TestRejections[14]++;
+                    return false;
+                }
+            }
+        }
+        return true;
+    }
+
+    // distance point - segment a-b
+    private double dist_PE(t_Vector p, t_Vector a, t_Vector b)
+    {
+        t_Vector ab = b - a;
+        double ll = Module1.dotProduct(ab, ab);
+        double t = 0.0d;
+        if (ll > 0.0d) t = Module1.dotProduct(p - a, ab) / ll;
+        if (t < 0.0d) t = 0.0d;
+        if (t > 1.0d) t = 1.0d;
+        return (p - (a + ab * t)).abs();
+    }
+
+    // distance point - triangle a,b,c: to the plane where the foot lies inside, else to the sides
+    private double dist_PF(t_Vector p, t_Vector a, t_Vector b, t_Vector c)
+    {
+        t_Vector n = Module1.crossProduct(b - a, c - a);
+        double nn = Module1.dotProduct(n, n);
+        if (nn > 0.0d)
+        {
+            double t = Module1.dotProduct(p - a, n) / nn;
+            t_Vector q = p - n * t;
+            if (Module1.dotProduct(Module1.crossProduct(b - a, q - a), n) >= 0.0d
+             && Module1.dotProduct(Module1.crossProduct(c - b, q - b), n) >= 0.0d
+             && Module1.dotProduct(Module1.crossProduct(a - c, q - c), n) >= 0.0d)
+            {
+                return Math.Abs(t) * Math.Sqrt(nn);
+            }
+        }
+        return Math.Min(dist_PE(p, a, b), Math.Min(dist_PE(p, b, c), dist_PE(p, c, a)));
+    }
+
+
+    /// <summary>
+    /// Drops the cleared vertices and faces (getCompInd over the sorted cleared lists), renumbers
+    /// the faces' nodes and rebuilds the edges, so gm is compact and its flags hold.
+    /// </summary>
+    public unsafe void compress_GM()
+    {
+        msg.status_memo = "compress GM..";
+        cleared_Vs.Sort();
+        cleared_Fs.Sort();
+
+        int[] newVi = new int[gm.vertices.Count];
+        int startV = 0;
+        for (int vi = 0; vi < gm.vertices.Count; vi++)
+        {
+            if (Vs_isCleared[vi]) continue;
+            newVi[vi] = getCompInd(vi, cleared_Vs, &startV);
+            gm.vertices[newVi[vi]] = gm.vertices[vi];
+        }
+        gm.vertices.RemoveRange(gm.vertices.Count - cleared_Vs.Count, cleared_Vs.Count);
+
+        int startF = 0;
+        for (int fi = 0; fi < gm.faces.Count; fi++)
+        {
+            if (Fs_isCleared[fi]) continue;
+            t_Face f = gm.faces[fi];
+            for (int k = 0; k < 3; k++) { f.nodes[k] = newVi[f.nodes[k]]; }
+            gm.faces[getCompInd(fi, cleared_Fs, &startF)] = f;
+        }
+        gm.faces.RemoveRange(gm.faces.Count - cleared_Fs.Count, cleared_Fs.Count);
+
+        // edge indices are void now:
+        gm.Enodes_Efaces_Vedges_get();
+
+        msg.add_mesM("compress GM: -" + cleared_Vs.Count.ToString("N0") + " vertices, -" + cleared_Fs.Count.ToString("N0") + " faces\n");
+        msg.status_memo = "";
+    }
 
 } /* END-class */
