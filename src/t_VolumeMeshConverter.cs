@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 class t_VolumeMeshConverter : IDisposable
@@ -52,14 +53,14 @@ class t_VolumeMeshConverter : IDisposable
     {
         FolderBrowserDialog fbd = new FolderBrowserDialog();
         fbd.Description = "Create/Select (new) FOLDER, in which all ANSYS CODE files\n (*.win) are written.   ('F2','Strg+v' to use default fn)";
-        int slashpos = filename.LastIndexOf("\\");
+        int slashpos = filename.LastIndexOf(Path.DirectorySeparatorChar);
         fbd.ShowNewFolderButton = true;
         fbd.SelectedPath = filename.Substring(0, slashpos);
-        // s is minus the position after the last backslash, so the copied text runs from there to
-        // the end, which is the bare file name. A path without a backslash makes the Substring
+        // s is minus the position after the last separator, so the copied text runs from there to
+        // the end, which is the bare file name. A path without a separator makes the Substring
         // above fail.
-        int s = -((1 + filename.LastIndexOf("\\")));
-        Clipboard.SetText(filename.Substring(filename.LastIndexOf("\\") + 1, filename.Length + s));
+        int s = -((1 + filename.LastIndexOf(Path.DirectorySeparatorChar)));
+        Clipboard.SetText(filename.Substring(filename.LastIndexOf(Path.DirectorySeparatorChar) + 1, filename.Length + s));
 
         if (fbd.ShowDialog() == DialogResult.Cancel)
         {
@@ -385,7 +386,7 @@ class t_VolumeMeshConverter : IDisposable
             fout = new StreamWriter(h_foldername + "Tets.win", false);
 
 
-            fout.WriteLine("! " + m_x + " tetraeder: (4-10 nodes)\n" + "Type, 1");
+            fout.WriteLine("! " + tets.GetLength(0) + " tetraeder: (4-10 nodes)\n" + "Type, 1");
 
 
             // Tets are written grouped by material in ascending order, and each group is preceded
@@ -393,7 +394,7 @@ class t_VolumeMeshConverter : IDisposable
             for (j = 0; j < matlist.Count; j++)
             {
                 fout.WriteLine("Mat," + matlist[j]);
-                for (i = 1; i <= m_x; i++)
+                for (i = 1; i <= tets.GetLength(0); i++)
                 {
                     int k = i - 1;
                     if (tets[k, n_x] != matlist[j])
@@ -427,7 +428,7 @@ class t_VolumeMeshConverter : IDisposable
             fout.WriteLine("/input,'nodes','win', \n");
             fout.WriteLine("! " + (m_x - counter0) + " GB-Surf elements (triangles)");
             fout.WriteLine("/input,'GBs','win', \n");
-            fout.WriteLine("! " + m_x + " Tetraeder");
+            fout.WriteLine("! " + tets.GetLength(0) + " Tetraeder");
             fout.WriteLine("/input,'Tets','win',");
             fout.WriteLine("\n! " + matlist.Count + " materials:");
 
@@ -475,8 +476,328 @@ class t_VolumeMeshConverter : IDisposable
         }
     }
 
-    public void writeWIN_GM() { throw new NotImplementedException(); }
-    public void writeWIN_GM_pGB() { throw new NotImplementedException(); }
+    //
+    // mesh (gm) >> nodes.win, GBs.win, (CTs.win), _main.win
+    public void writeWIN_GM()
+    {
+        StreamWriter fout = null;
+        int i, j, k;
+        int nGB = 0, nCT = 0;
+        List<int> matlist = new List<int>();
+
+        msg.add_mes("> convert mesh >>ANSYS (*.win) ...");
+
+        string status_memo;
+        try
+        {
+            status_memo = "nodes.. ";
+            msg.status_memo = status_memo;
+            fout = new StreamWriter(h_foldername + "nodes.win", false);
+            writeNodes(fout, new List<t_Vector>());
+            fout.Close();
+
+            status_memo = "write GBs.win ..";
+            msg.status_memo = status_memo;
+            // each face once for each region it bounds (-1 skipped), sorted by that region's Mat
+            t_StructListSorter slist = new t_StructListSorter();
+            for (i = 0; i < gm.faces.Count; i++)
+                for (j = 0; j < 2; j++)
+                    if (gm.faces[i].regions[j] != -1)
+                        slist.addEntry(getMat(gm.faces[i].regions[j]), i);
+            slist.sortData();
+            nGB = slist.data.Count;
+
+            fout = new StreamWriter(h_foldername + "GBs.win", false);
+            fout.WriteLine("! " + nGB + " GB-Surf elements: (triangles)\n");
+            fout.WriteLine("Type, 2");
+            for (i = 0; i < nGB; i++)
+            {
+                if (i == 0 || slist.data[i].value != slist.data[i - 1].value)
+                {
+                    matlist.Add((int)slist.data[i].value);
+                    fout.WriteLine("Mat, " + matlist[matlist.Count - 1]);
+                }
+                t_Face f = gm.faces[slist.data[i].index];
+                writeTri(fout, f.nodes[0] + 1, f.nodes[1] + 1, f.nodes[2] + 1);
+            }
+            fout.Close();
+
+            if (useCT)
+            {
+                status_memo = "write CTs.win ..";
+                msg.status_memo = status_memo;
+                // faces sorted by their pair of regions (lower*1e8 + higher); each pair gets its own real set
+                slist = new t_StructListSorter();
+                for (i = 0; i < gm.faces.Count; i++)
+                    if (!gm.faces[i].regions.Contains(-1))
+                        slist.addEntry(Math.Min(gm.faces[i].regions[0], gm.faces[i].regions[1]) * 1e8 + Math.Max(gm.faces[i].regions[0], gm.faces[i].regions[1]), i);
+                slist.sortData();
+
+                fout = new StreamWriter(h_foldername + "CTs.win", false);
+                fout.WriteLine("! " + slist.data.Count + " GB-Surf faces as contact pairs: target (Type 4) + contact (Type 5) elements, one real set per pair of regions");
+                for (i = 0; i < slist.data.Count; i = j)
+                {
+                    nCT++;
+                    for (j = i; j < slist.data.Count && slist.data[j].value == slist.data[i].value; j++) ;//faces i..j-1: this pair
+                    t_Face f = gm.faces[slist.data[i].index];
+                    fout.WriteLine("\n! regions " + f.regions[0] + " / " + f.regions[1] + "\nR, " + nCT + "\nReal, " + nCT);
+                    for (k = 4; k <= 5; k++)
+                    {
+                        fout.WriteLine("Type, " + k);
+                        for (int l = i; l < j; l++)
+                        {
+                            f = gm.faces[slist.data[l].index];
+                            writeTri(fout, f.nodes[0] + 1, f.nodes[1] + 1, f.nodes[2] + 1);
+                        }
+                    }
+                }
+                fout.Close();
+            }
+
+            status_memo = "write _main.win ..";
+            msg.status_memo = status_memo;
+            string inp = "! " + gm.vertices.Count + " nodes:\n/input,'nodes','win', \n\n! " + nGB + " GB-Surf elements (triangles)\n/input,'GBs','win', \n";
+            if (useCT)
+                inp += "\n! " + nCT + " contact pairs (real sets)\n/input,'CTs','win', \n";
+            writeMain(inp, matlist);
+
+            status_memo = "";
+            msg.status_memo = status_memo;
+            msg.add_mes("done\n");
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.ToString());
+            msg.add_mes(" -> exception!\n");
+
+            status_memo = "";
+            msg.status_memo = status_memo;
+            if (fout != null)
+            {
+                fout.Close();
+            }
+        }
+    }
+
+    //
+    // mesh (gm) >> nodes.win (+ inner nodes), GBs.win (solid GB: wedges), Parts.win (inner particle surfaces), _main.win
+    public void writeWIN_GM_pGB()
+    {
+        StreamWriter fout = null, fout2 = null;
+        int i, j, p;
+        int nW = 0, nS = 0;
+        List<int> matlist = new List<int>();
+        List<t_Vector> inner = new List<t_Vector>();//inner nodes, numbered after the surface nodes
+
+        msg.add_mes("> convert mesh >>ANSYS (*.win), solid GB ...");
+
+        string status_memo;
+        try
+        {
+            status_memo = "Vs->regions, areaNs, Vs->faces.. ";
+            msg.status_memo = status_memo;
+            if (!gm.isSet_Vregs)
+                gm.Vregs_get();
+            if (!gm.isSet_areaNs)
+                gm.areaNs_get();
+            List<int>[] VsFs = new List<int>[gm.vertices.Count];
+            for (i = 0; i < VsFs.Length; i++)
+                VsFs[i] = new List<int>();
+            for (i = 0; i < gm.faces.Count; i++)
+                for (j = 0; j < 3; j++)
+                    VsFs[gm.faces[i].nodes[j]].Add(i);
+
+            List<int> parts = gm.getPartList_sorted(false, false);
+            parts.Remove(-1);
+            List<int>[] PsFs = new List<int>[parts.Count];
+            for (p = 0; p < parts.Count; p++)
+                PsFs[p] = new List<int>();
+            for (i = 0; i < gm.faces.Count; i++)
+                for (j = 0; j < 2; j++)
+                    if (gm.faces[i].regions[j] != -1)
+                        PsFs[parts.BinarySearch(gm.faces[i].regions[j])].Add(i);
+
+            fout = new StreamWriter(h_foldername + "GBs.win", false);
+            fout.WriteLine("! solid GB elements: (wedges I,J,K,K,M,N,O,O: surface face + inner face)\n");
+            fout.WriteLine("Mat, 20000" + "\nType, 3");
+            fout2 = new StreamWriter(h_foldername + "Parts.win", false);
+            fout2.WriteLine("! inner particle surfaces: (triangles)\n");
+            fout2.WriteLine("Type, 2");
+            matlist.Add(20000);
+
+            msg.add_mesM("> solid GB, hGB= " + hGB + "\n region#  h(vertex,face): min / mean / max\n");
+            int[] mark = new int[gm.faces.Count];//particle (p+1) the face is oriented into
+            for (p = 0; p < parts.Count; p++)
+            {
+                status_memo = "solid GB: particle " + (p + 1) + "/" + parts.Count;
+                msg.status_memo = status_memo;
+                orientFs(parts[p], PsFs[p], VsFs, mark, p + 1);
+
+                hGBstats = new List<double>();
+                Dictionary<int, int> innerN = new Dictionary<int, int>();//surface vertex -> its inner node (node number)
+                foreach (int fi in PsFs[p])
+                    for (j = 0; j < 3; j++)
+                        if (!innerN.ContainsKey(gm.faces[fi].nodes[j]))
+                        {
+                            inner.Add(getNewPositionN(parts[p], gm.faces[fi].nodes[j], VsFs));
+                            innerN.Add(gm.faces[fi].nodes[j], gm.vertices.Count + inner.Count);
+                        }
+
+                int mat = getMat(parts[p]);
+                Module1.dr(mat, ref matlist);
+                fout2.WriteLine("Mat, " + mat);
+                foreach (int fi in PsFs[p])
+                {
+                    t_Face f = gm.faces[fi];
+                    int n0 = innerN[f.nodes[0]], n1 = innerN[f.nodes[1]], n2 = innerN[f.nodes[2]];
+                    // no wedge on the RVE-boundary (-1): the inner face stays in its plane
+                    if (!f.regions.Contains(-1))
+                    {
+                        fout.WriteLine("e, " + (f.nodes[0] + 1) + ", " + (f.nodes[1] + 1) + ", " + (f.nodes[2] + 1) + ", " + (f.nodes[2] + 1) + ", " + n0 + ", " + n1 + ", " + n2 + ", " + n2 + ", ");
+                        nW++;
+                    }
+                    writeTri(fout2, n0, n1, n2);
+                    nS++;
+                }
+                if (hGBstats.Count > 0)
+                    msg.add_mesM(" " + Module1.da(parts[p], 8) + "  " + hGBstats.Min().ToString("0.000e+0") + " / " + hGBstats.Average().ToString("0.000e+0") + " / " + hGBstats.Max().ToString("0.000e+0") + "\n");
+            }
+            fout.Close();
+            fout2.Close();
+            matlist.Sort();
+
+            status_memo = "nodes.. ";
+            msg.status_memo = status_memo;
+            fout = new StreamWriter(h_foldername + "nodes.win", false);
+            writeNodes(fout, inner);
+            fout.Close();
+
+            status_memo = "write _main.win ..";
+            msg.status_memo = status_memo;
+            writeMain("! " + (gm.vertices.Count + inner.Count) + " nodes:\n/input,'nodes','win', \n\n! " + nW + " solid GB elements (wedges)\n/input,'GBs','win', \n\n! " + nS + " particle-Surf elements (triangles)\n/input,'Parts','win', \n", matlist);
+
+            status_memo = "";
+            msg.status_memo = status_memo;
+            msg.add_mes("done\n");
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.ToString());
+            msg.add_mes(" -> exception!\n");
+
+            status_memo = "";
+            msg.status_memo = status_memo;
+            if (fout != null)
+            {
+                fout.Close();
+            }
+            if (fout2 != null)
+            {
+                fout2.Close();
+            }
+        }
+    }
+
+    // Mat of a region as writeWIN_TG gives it to a tet group: 0 -> 10000, with matonly the material only
+    private int getMat(int r)
+    {
+        if (r == 0)
+            r = 10000;
+        if (r > 100000 && matonly)
+            r /= 100000;
+        return r;
+    }
+
+    // "n,i, x, y, z" numbered from 1: all vertices of gm, then the extra nodes
+    private void writeNodes(StreamWriter fout, List<t_Vector> extra)
+    {
+        int i;
+        fout.WriteLine("! " + (gm.vertices.Count + extra.Count) + " nodes:");
+        for (i = 0; i < gm.vertices.Count + extra.Count; i++)
+        {
+            t_Vector c = (i < gm.vertices.Count) ? gm.vertices[i].coord : extra[i - gm.vertices.Count];
+            fout.WriteLine("n," + (i + 1) + ", " + c.x.ToString("G17") + ", " + c.y.ToString("G17") + ", " + c.z.ToString("G17"));
+        }
+    }
+
+    // triangle as 4-node element, the third node twice (as GBs.win of writeWIN_TG)
+    private void writeTri(StreamWriter fout, int n0, int n1, int n2)
+    {
+        fout.WriteLine("e, " + n0 + ", " + n1 + ", " + n2 + ", " + n2 + ", ");
+    }
+
+    // _main.win: created-by line, infile, header, the /input lines (inp), the materials
+    private void writeMain(string inp, List<int> matlist)
+    {
+        StreamWriter fout = new StreamWriter(h_foldername + "_main.win", false);
+        fout.WriteLine("!created by  VoxSM [ZALBETOR,xy,2017]");
+        fout.WriteLine("!infile(base): " + h_filename);
+        fout.WriteLine("\n\n!---------- header ----------\n" + win_header + "\n" + "\n!---------- input ----------\n");
+        fout.WriteLine(inp);
+        fout.WriteLine("! " + matlist.Count + " materials:");
+        for (int i = 0; i < matlist.Count; i++)
+        {
+            fout.WriteLine("!   " + matlist[i]);
+        }
+        fout.WriteLine("\n!---------- end ----------");
+        fout.WriteLine("allsel" +
+"\nsave,mesh,db,,model");
+        fout.WriteLine();
+        fout.Close();
+    }
+
+    // orients the faces fs of particle r into it (area normal pointing into r): made consistent over
+    // each edge with two faces of r, then each connected piece (outer surface, cavities) is flipped where
+    // a point just off its largest face on the normal's side lies outside r: a ray from there cuts the
+    // faces of r an even number of times
+    private void orientFs(int r, List<int> fs, List<int>[] VsFs, int[] mark, int stamp)
+    {
+        int i, j, k, n;
+        List<int> piece = new List<int>();
+        for (i = 0; i < fs.Count; i++)
+        {
+            if (mark[fs[i]] == stamp)
+                continue;
+            piece.Clear();
+            piece.Add(fs[i]);
+            mark[fs[i]] = stamp;
+            int fm = fs[i];//largest face of the piece
+            for (j = 0; j < piece.Count; j++)//piece grows while walked
+            {
+                t_Face f = gm.faces[piece[j]];
+                if (gm.Fs_areaNs[piece[j]].abs() > gm.Fs_areaNs[fm].abs())
+                    fm = piece[j];
+                for (k = 0; k < 3; k++)
+                {
+                    int a = f.nodes[k], b = f.nodes[(k + 1) % 3], g = -1;
+                    n = 0;
+                    foreach (int h in VsFs[a])
+                        if (h != piece[j] && gm.faces[h].regions.Contains(r) && gm.faces[h].nodes.Contains(b))
+                        {
+                            g = h;
+                            n++;
+                        }
+                    if (n != 1 || mark[g] == stamp)
+                        continue;
+                    // g runs a->b as f does: flipped to run b->a
+                    if (gm.faces[g].nodes[(gm.faces[g].nodes.IndexOf(a) + 1) % 3] == b)
+                        flipFace(g);
+                    mark[g] = stamp;
+                    piece.Add(g);
+                }
+            }
+            t_Vector q = (gm.vertices[gm.faces[fm].nodes[0]].coord + gm.vertices[gm.faces[fm].nodes[1]].coord + gm.vertices[gm.faces[fm].nodes[2]].coord) / 3d
+                + gm.Fs_areaNs[fm].norm() * (1e-6 * Math.Sqrt(gm.Fs_areaNs[fm].abs()));
+            t_Vector far = q + new t_Vector(0.5771, 0.6133, 0.5393) * (gm.Lx + gm.Ly + gm.Lz);
+            n = 0;
+            foreach (int h in fs)
+                if (t_GMesh.E_cutsF(q, far, gm.vertices[gm.faces[h].nodes[0]].coord, gm.vertices[gm.faces[h].nodes[1]].coord, gm.vertices[gm.faces[h].nodes[2]].coord))
+                    n++;
+            if (n % 2 == 0)
+                foreach (int h in piece)
+                    flipFace(h);
+        }
+    }
 
     public bool correctCT(string[] CnCheckText, string fn)
     {
