@@ -20,6 +20,7 @@ public class FormJobs : IDisposable
     T C<T>(string name) { return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
     CheckBox Box(string name) { return C<CheckBox>(name); }
     RadioButton Radio(string name) { return C<RadioButton>(name); }
+    object Call(string name, params object[] args) { return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args); }
     bool GetParameterValuesGUI() { return (bool)typeof(Form1).GetMethod("getParameterValuesGUI", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null); }
 
     static readonly string[] groups = { "Vregs", "Vneighs", "Vedgs", "Enodes", "Efaces", "areaNs", "sVabs", "GridData1" };
@@ -128,5 +129,28 @@ public class FormJobs : IDisposable
         Assert.False(Box("checkBox_hideRVE").Checked || Box("checkBox_hideRVE").Enabled);
         Assert.False(Box("checkBox_smEdgesOnly").Checked || Box("checkBox_smEdgesOnly").Enabled);
         Assert.True(C<Panel>("panel_selectPs").Enabled);
+    }
+
+    [Fact]
+    public void ProtocolAndDataMenus_ToggleTheTimer_UnifyColours_ReplaceTheData()
+    {
+        Pump(800);   // the start messages are drained and the timer has stopped
+        Call("startStopMsgerToolStripMenuItem_Click_1", null, EventArgs.Empty);
+        Assert.True(C<Timer>("timer_msg").Enabled);
+        Call("startStopMsgerToolStripMenuItem_Click_1", null, EventArgs.Empty);
+        Assert.False(C<Timer>("timer_msg").Enabled);
+
+        RichTextBox log = C<RichTextBox>("richTextBox_message");
+        log.SelectAll(); log.SelectionColor = System.Drawing.Color.Red;
+        Call("unifyRTBcolorsToolStripMenuItem_Click", null, EventArgs.Empty);
+        log.Select(0, 1);
+        Assert.Equal(System.Drawing.Color.White.ToArgb(), log.SelectionColor.ToArgb());
+
+        t_VOX vox = C<t_VOX>("vox"); t_GMesh gm = C<t_GMesh>("gm");
+        gm.addVertex(new t_Vector(1, 2, 3));
+        Call("initVOX"); Call("initMESH");
+        Assert.NotSame(vox, C<t_VOX>("vox"));
+        Assert.Empty(C<t_GMesh>("gm").vertices);
+        Assert.StartsWith("path\\file\nvertices: 0", C<RichTextBox>("richTextBox_MESHstatus").Text);
     }
 }
