@@ -393,8 +393,7 @@ partial class t_GMesh {
     grid.set(L/gridN_inp, Lx,Ly,Lz);
     for(a=0; a<faces.Count; a++) {
         t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
-        grid.addFace(a, new t_Vector(Math.Min(p0.x,Math.Min(p1.x,p2.x)),Math.Min(p0.y,Math.Min(p1.y,p2.y)),Math.Min(p0.z,Math.Min(p1.z,p2.z))),
-                        new t_Vector(Math.Max(p0.x,Math.Max(p1.x,p2.x)),Math.Max(p0.y,Math.Max(p1.y,p2.y)),Math.Max(p0.z,Math.Max(p1.z,p2.z))));
+        grid.addFace(a, t_GridData.bbMin(p0,p1,p2), t_GridData.bbMax(p0,p1,p2));
     }
     for(a=0; a<vertices.Count; a++) grid.addVertex(a, vertices[a].coord);
     msg.add_mesM("Grid1: "+grid.nx+"x"+grid.ny+"x"+grid.nz+" cells (h="+grid.h.ToString("0.00e+0")+")\n");
@@ -856,8 +855,7 @@ partial class t_GMesh {
     for(a=0; a<faces.Count; a++) {
       msg.status_memo="test Fs "+((double)(a)/((double)(faces.Count))*100).ToString("N2")+"%";
       t_Vector p0= vertices[faces[a].nodes[0]].coord, p1= vertices[faces[a].nodes[1]].coord, p2= vertices[faces[a].nodes[2]].coord;
-      nf= grid.near(grid.Fs, new t_Vector(Math.Min(p0.x,Math.Min(p1.x,p2.x)),Math.Min(p0.y,Math.Min(p1.y,p2.y)),Math.Min(p0.z,Math.Min(p1.z,p2.z))),
-                   new t_Vector(Math.Max(p0.x,Math.Max(p1.x,p2.x)),Math.Max(p0.y,Math.Max(p1.y,p2.y)),Math.Max(p0.z,Math.Max(p1.z,p2.z))));
+      nf= grid.near(grid.Fs, t_GridData.bbMin(p0,p1,p2), t_GridData.bbMax(p0,p1,p2));
       foreach(int b in nf) {
         if(b<=a || Module1.dv(faces[a].nodes,faces[b].nodes).Count>0) continue;
         if(Fs_intersect(p0,p1,p2, vertices[faces[b].nodes[0]].coord,vertices[faces[b].nodes[1]].coord,vertices[faces[b].nodes[2]].coord)) {

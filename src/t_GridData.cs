@@ -42,6 +42,10 @@ class t_GridData
                     if (!Fs[i, j, k].Contains(fi)) Fs[i, j, k].Add(fi);
     }
 
+    // corners of a triangle's bounding box
+    public static t_Vector bbMin(t_Vector a, t_Vector b, t_Vector c) { return new t_Vector(Math.Min(a.x, Math.Min(b.x, c.x)), Math.Min(a.y, Math.Min(b.y, c.y)), Math.Min(a.z, Math.Min(b.z, c.z))); }
+    public static t_Vector bbMax(t_Vector a, t_Vector b, t_Vector c) { return new t_Vector(Math.Max(a.x, Math.Max(b.x, c.x)), Math.Max(a.y, Math.Max(b.y, c.y)), Math.Max(a.z, Math.Max(b.z, c.z))); }
+
     public void addVertex(int vi, t_Vector p) { Vs[cell(p.x, nx), cell(p.y, ny), cell(p.z, nz)].Add(vi); }
     public void removeVertex(int vi, t_Vector p) { Vs[cell(p.x, nx), cell(p.y, ny), cell(p.z, nz)].Remove(vi); }
 

@@ -1820,8 +1820,7 @@ partial class t_Simplifyer
             if (s_EH_useCosts) gm.Fs_Kps[fi] = Module1.dn(p1, p2, p3, hFs_areaNs[f].norm());
             if (gm.isSet_Grid1)
             {
-                gm.grid.addFace(fi, new t_Vector(Math.Min(p1.x, Math.Min(p2.x, p3.x)), Math.Min(p1.y, Math.Min(p2.y, p3.y)), Math.Min(p1.z, Math.Min(p2.z, p3.z))),
-                                    new t_Vector(Math.Max(p1.x, Math.Max(p2.x, p3.x)), Math.Max(p1.y, Math.Max(p2.y, p3.y)), Math.Max(p1.z, Math.Max(p2.z, p3.z))));
+                gm.grid.addFace(fi, t_GridData.bbMin(p1, p2, p3), t_GridData.bbMax(p1, p2, p3));
             }
         }
         for (int e = 0; e < hEdges.Count; e++) { gm.edges[hEdgeIs[e]].copyFrom(hEdges[e]); }
@@ -1930,9 +1929,7 @@ partial class t_Simplifyer
         for (int f = 0; f < hFaces.Count; f++)
         {
             setP1P2P3_hFaces(f);
-            t_Vector lo = new t_Vector(Math.Min(p1.x, Math.Min(p2.x, p3.x)), Math.Min(p1.y, Math.Min(p2.y, p3.y)), Math.Min(p1.z, Math.Min(p2.z, p3.z)));
-            t_Vector hi = new t_Vector(Math.Max(p1.x, Math.Max(p2.x, p3.x)), Math.Max(p1.y, Math.Max(p2.y, p3.y)), Math.Max(p1.z, Math.Max(p2.z, p3.z)));
-            List<int> nearFs = gm.grid.near(gm.grid.Fs, lo, hi);
+            List<int> nearFs = gm.grid.near(gm.grid.Fs, t_GridData.bbMin(p1, p2, p3), t_GridData.bbMax(p1, p2, p3));
             for (int i = 0; i < nearFs.Count; i++)
             {
                 int fi = nearFs[i];
