@@ -1,10 +1,16 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using ThreadState = System.Threading.ThreadState;
 using VoxSM;
 using Xunit;
 
 // The main window as the program starts it (Load wired by the designer), driven through its controls.
+// Classes that show boxes share a collection, so no two threads draw at once.
+[Collection("boxes")]
 public class FormJobs : IDisposable
 {
     readonly Form1 f = new Form1();
@@ -21,6 +27,23 @@ public class FormJobs : IDisposable
     CheckBox Box(string name) { return C<CheckBox>(name); }
     RadioButton Radio(string name) { return C<RadioButton>(name); }
     object Call(string name, params object[] args) { return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args); }
+    // answers each box with this caption while the UI thread waits in it (Mono shows boxes as forms):
+    // OK presses a file dialog's accept button, any other result closes a message box with it
+    internal static Timer Answer(string caption, DialogResult r)
+    {
+        Timer t = new Timer { Interval = 50 };
+        t.Tick += (s, e) =>
+        {
+            foreach (Form b in Application.OpenForms)
+                if (b.Text == caption && b.Modal)
+                {
+                    if (r == DialogResult.OK) ((IButtonControl)b.AcceptButton).PerformClick(); else b.DialogResult = r;
+                    break;
+                }
+        };
+        t.Start();
+        return t;
+    }
     bool GetParameterValuesGUI() { return (bool)typeof(Form1).GetMethod("getParameterValuesGUI", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null); }
 
     static readonly string[] groups = { "Vregs", "Vneighs", "Vedgs", "Enodes", "Efaces", "areaNs", "sVabs", "GridData1" };
@@ -152,5 +175,47 @@ public class FormJobs : IDisposable
         Assert.NotSame(vox, C<t_VOX>("vox"));
         Assert.Empty(C<t_GMesh>("gm").vertices);
         Assert.StartsWith("path\\file\nvertices: 0", C<RichTextBox>("richTextBox_MESHstatus").Text);
+    }
+
+    [Fact]
+    public void JobRunning_DecliningTheAbortKeepsTheJobsVoxAndMesh()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "fj_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "a.val"), "1 1 1 1\n0\n");
+        File.WriteAllText(Path.Combine(dir, "a.SMt"), "0\n");
+        ManualResetEvent end = new ManualResetEvent(false);
+        Thread job = new Thread(() => end.WaitOne());
+        job.Start();
+        typeof(Form1).GetField("trd_run", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, job);
+        t_VOX vox = C<t_VOX>("vox"); t_GMesh gm = C<t_GMesh>("gm");
+        gm.addVertex(new t_Vector(1, 2, 3));
+        C<ToolStripTextBox>("toolStripTextBox_GMscaleFac").Text = "2";
+        OpenFileDialog open = C<OpenFileDialog>("openFileDialog1");
+        using (Answer("Open", DialogResult.OK)) using (Answer("confirm", DialogResult.No))
+        using (Answer("confirm: free VOX", DialogResult.Yes)) using (Answer("confirm: free MESH", DialogResult.Yes))
+        {
+            open.InitialDirectory = dir; open.FileName = Path.Combine(dir, "a.val");
+            Call("openvalToolStripMenuItem_Click", null, EventArgs.Empty);
+            open.InitialDirectory = dir; open.FileName = Path.Combine(dir, "a.SMt");
+            Call("openSMToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call("freeVOXToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call("freeMESHToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call("scaleModel1e6umToolStripMenuItem_Click", null, EventArgs.Empty);
+        }
+        Assert.Same(vox, C<t_VOX>("vox"));
+        Assert.Same(gm, C<t_GMesh>("gm"));
+        Assert.Equal("(1,2,3)", gm.vertices[0].coord.printS());
+        Assert.Same(job, C<Thread>("trd_run"));
+        end.Set();
+    }
+
+    [Fact]
+    public void ReconstructButton_NonNumericValue_StartsNoJob()
+    {
+        C<TextBox>("textBox_Grid1n").Text = "ten";
+        using (Answer("error converting input data!", DialogResult.Cancel))
+            Call("button_reconstructGM_Click", null, EventArgs.Empty);
+        Assert.Equal(ThreadState.Unstarted, C<Thread>("trd_run").ThreadState);
     }
 }

@@ -510,8 +510,9 @@ namespace VoxSM
         }
 
         /// <summary>
-        /// Returns false when the user declines. After an abort, the status memo is cleared and the
-        /// timer is restarted so the timer's end-of-job handling still runs.
+        /// Returns false when the user declines. After an abort, which waits for the worker to end,
+        /// the status memo is cleared and the timer is restarted so the timer's end-of-job handling
+        /// still runs.
         /// </summary>
         private bool abort_trd_run()
         {
@@ -520,6 +521,7 @@ namespace VoxSM
                 return (false);
             }
             this.trd_run.Abort();
+            this.trd_run.Join();
             this.msg.add_mes("\n# trd_run  aborted!  ");
             this.msg.status_memo = "";
 
@@ -540,7 +542,8 @@ namespace VoxSM
                 this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 // The voxel object is replaced before the filename is set, so readVal fills a
-                // fresh t_VOX.
+                // fresh t_VOX. A running job is aborted first; declining keeps it and its data.
+                if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
                 this.initVOX();
                 this.vox.filename = openFileDialog1.FileName;
 
@@ -586,15 +589,16 @@ namespace VoxSM
                 openFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 this.saveFileDialog1.InitialDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
+                if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
                 this.initMESH();
                 this.gm.autoReconstruct = this.checkBox_autoReconGM.Checked;
                 // Parameters are read only when auto-reconstruct is on, so the load uses the
                 // current GUI flags.
-                if (gm.autoReconstruct) { this.getParameterValuesGUI(); }
+                if (gm.autoReconstruct && !this.getParameterValuesGUI()) { return; }
 
                 // The mesh filename is kept without its extension. For example, "C:\d\m.SMt" gives
                 // "C:\d\m". Derived files append their own suffixes to it.
-                this.gm.filename = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("."));
+                this.gm.filename = System.IO.Path.ChangeExtension(openFileDialog1.FileName, null);
 
                 // new Thread
                 this.new_trd_run(new System.Threading.ThreadStart(gm.loadSM));
@@ -613,7 +617,7 @@ namespace VoxSM
                 openFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 this.saveFileDialog1.InitialDirectory = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
-                this.gm.filename = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("."));
+                this.gm.filename = System.IO.Path.ChangeExtension(saveFileDialog1.FileName, null);
                 // The current log text is handed to the mesh before the save starts.
                 this.gm.tmpRTBcontent = this.richTextBox_message.Text;
 
@@ -691,6 +695,7 @@ namespace VoxSM
         {
             if (MessageBox.Show("unsafed data will be lost.", "confirm: free VOX", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.No)
             {
+                if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
                 this.initVOX();
                 this.start_timer_msg();
             }
@@ -745,6 +750,7 @@ namespace VoxSM
         {
             if (MessageBox.Show("unsafed data will be lost.", "confirm: free MESH", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.No)
             {
+                if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
                 this.initMESH();
                 this.start_timer_msg();
             }
@@ -757,9 +763,10 @@ namespace VoxSM
 
             if (MessageBox.Show("scan Grid:\n> new MESH\n\nadjust Edges: " + this.mtGen.adjustEdges.ToString() + "\nfair RVE-B.: " + this.mtGen.fairRVE.ToString(), "confirm", MessageBoxButtons.OKCancel,MessageBoxIcon.Warning) != DialogResult.Cancel)
             {
+                if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
                 this.initMESH();
                 this.gm.autoReconstruct = this.checkBox_autoReconGM.Checked;
-                if (gm.autoReconstruct) { this.getParameterValuesGUI(); }
+                if (gm.autoReconstruct && !this.getParameterValuesGUI()) { return; }
 
                 // Handles are set after initMESH, so the generator writes into the new mesh and
                 // the current voxel data.
@@ -774,7 +781,7 @@ namespace VoxSM
 
         private void button_reconstructGM_Click(object sender, EventArgs e)
         {
-            this.getParameterValuesGUI();
+            if (!this.getParameterValuesGUI()) { return; }
             this.new_trd_run(new System.Threading.ThreadStart(gm.reconstructGM));
 
             // fng_Grid1 was just read by getParameterValuesGUI. The worker may already be running
@@ -799,7 +806,8 @@ namespace VoxSM
             }
 
             // The edge heap is freed before scaling, which keeps it from outliving the geometry it
-            // was built on.
+            // was built on. A running job is aborted first, as it works on the same mesh.
+            if (this.trd_run.IsAlive && !this.abort_trd_run()) { return; }
             t_Simplifyer simp = this.simper;
             if (simp.isSet_eHeap)
             {
