@@ -463,10 +463,10 @@ partial class t_GMesh {
     msg.status_memo="";
   }
 
-  public void loadSM() { int a,b;  string l;  string[] splitstr;  string s;
+  public void loadSM() { int a,b;  string l;  string[] splitstr;  string s;  StreamReader file= null;
     try {
     msg.add_mes("---\n"+Module1.cy(filename)+"\n> load SM ...(*.SMn");
-    StreamReader file = new StreamReader(filename + ".SMn", true);
+    file = new StreamReader(filename + ".SMn", true);
     s=file.ReadLine();
     splitstr= (Module1.cx(s));
     a= System.Convert.ToInt32(splitstr[0]);
@@ -506,6 +506,7 @@ partial class t_GMesh {
     file.Close();
     }
     catch (Exception e) {
+        if(file!=null) file.Close();
         MessageBox.Show(e.ToString());
         msg.add_mes(" -> exception!\n");  l= "";  msg.status_memo= l;
         // Any read or parse failure leaves the vertices and faces read so far in the lists;

@@ -66,9 +66,8 @@ internal partial class t_MTgenerator
 	{
 		msg.add_mes("> scan Grid ...");
 		msg.add_mesM("> virtually add outer '-1'-layer.\n> apply multiple-material Marching-Tetrahedra Algorithm.\n");
-		// This assumes the file name contains a '.'; if it does not, LastIndexOf returns -1 and
-		// Substring throws.
-		gm.filename = vox.filename.Substring(0, vox.filename.LastIndexOf("."));
+		// The mesh is named after the voxel file without its extension.
+		gm.filename = System.IO.Path.ChangeExtension(vox.filename, null);
 		gm.Lx = vox.Lx;
 		gm.Ly = vox.Ly;
 		gm.Lz = vox.Lz;

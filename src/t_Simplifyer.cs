@@ -1310,7 +1310,7 @@ partial class t_Simplifyer
 
 
             //boundary - treatment:
-            if (cornerInd + faceInd + edgeInd > 0)
+            if (cornerInd > 0 || faceInd > 0 || edgeInd > 0)
             {
                 // gm.Lx * (edgeInd - 1) gives 0 for index 1 and Lx for index 2, so this checks
                 // that hn1 already lies on every plane the new position lies on.
@@ -1328,7 +1328,7 @@ partial class t_Simplifyer
                     TestRejections[1]++;
                     return false;
                 }
-            }//if(cornerInd + faceInd + edgeInd > 0)
+            }//if(cornerInd > 0 || faceInd > 0 || edgeInd > 0)
         }
 
         // Continues only if the region set of the vertex with fewer regions fits the one with more

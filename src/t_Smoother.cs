@@ -58,10 +58,10 @@ public bool getConfirmValues(){
 	bool flag = false;
 	double m = mu;
 	K = k_BP;
-	// The per-pass gain is (1-lambda*k)(1-mu*k); above 1 at k=K or at k=2, the highest frequency,
-	// that frequency grows instead of being damped.
+	// The per-pass gain is (1-lambda*k)(1-mu*k); above 1 at k=K, or of magnitude 1 or more at
+	// k=2, the highest frequency, that frequency grows instead of being damped.
 	if( (1.0-m*K) * (1.0-lambda*K) > 1.000000001    ||
-		(1.0-m*2.0) * (1.0-lambda*2.0) >= 1.0 ){
+		Math.Abs( (1.0-m*2.0) * (1.0-lambda*2.0) ) >= 1.0 ){
 		valS = valS+"\n  -> settings will enhance noise!\n";
 		flag = true;
 	}

@@ -98,10 +98,12 @@ class t_VolumeMeshConverter : IDisposable
             ss = Module1.cx(line);
             nodes = new List<t_Vector>(Convert.ToInt32(ss[0]));
             t_Vector xyz;
+            int node0 = 0; // id of the first node, 0 or 1
             for (i = 0; i < nodes.Capacity; i++)
             {
                 line = fin_NODE.ReadLine();
                 ss = Module1.cx(line);
+                if (i == 0) node0 = Convert.ToInt32(ss[0]);
                 xyz.z = Convert.ToDouble(ss[3]);
                 xyz.y = Convert.ToDouble(ss[2]);
                 xyz.x = Convert.ToDouble(ss[1]);
@@ -148,10 +150,10 @@ class t_VolumeMeshConverter : IDisposable
                 ss = Module1.cx(line);
 
                 //beta -- 3: use extra var ns
-                ns[0] = nodes[Convert.ToInt32(ss[1])];
-                t_Vector E02 = nodes[Convert.ToInt32(ss[2])];
-                t_Vector E0p = nodes[Convert.ToInt32(ss[3])];
-                t_Vector V = nodes[Convert.ToInt32(ss[4])];
+                ns[0] = nodes[Convert.ToInt32(ss[1]) - node0];
+                t_Vector E02 = nodes[Convert.ToInt32(ss[2]) - node0];
+                t_Vector E0p = nodes[Convert.ToInt32(ss[3]) - node0];
+                t_Vector V = nodes[Convert.ToInt32(ss[4]) - node0];
                 if (mats)
                 {
                     // The material number is the column after the d node indices. A material not
@@ -173,8 +175,8 @@ class t_VolumeMeshConverter : IDisposable
                 t_Vector E0pVec = E0p - ns[0];
                 t_Vector V1vec = Module1.crossProduct(E02 - ns[0], E0pVec);
                 // The tetrahedron volume is |(b-a) x (c-a) . (d-a)| / 6. For example, the corners
-                // (0,0,0), (1,0,0), (0,1,0), (0,0,1) give 1/6. The node ids from the file are used
-                // directly as indices into nodes, which is filled from position 0.
+                // (0,0,0), (1,0,0), (0,1,0), (0,0,1) give 1/6. The node ids from the file, less the first
+                // node's id, are indices into nodes, which is filled from position 0.
                 vol_i = Math.Abs(Module1.dotProduct(V - ns[0], V1vec)) * (1d / 6d);
                 slist.addValue(j, vol_i);
 

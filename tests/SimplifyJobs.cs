@@ -213,5 +213,12 @@ public class SimplifyJobs
         Assert.True(s.Vs_isCleared[n2] && s.Es_isCleared[ei]);
         Assert.True(Same(pNew, gm.vertices[n1].coord));
         Assert.All(gm.vertices[n1].edges, e => Assert.DoesNotContain(n2, gm.edges[e].nodes));
+
+        // two ends on the same box face and regions, new point on the plane x=0 that neither lies on
+        Func<int, bool> off0 = v => !s.Vs_isCleared[v] && gm.vertices[v].coord.x > 0.5 && gm.vertices[v].regions.Contains(-1) && R(gm, v) == 2;
+        int b1 = Enumerable.Range(0, gm.vertices.Count).First(off0);
+        s.hn1 = b1;
+        s.hn2 = Enumerable.Range(0, gm.vertices.Count).First(v => v != b1 && off0(v) && Module1.ds(gm.vertices[b1].regions, gm.vertices[v].regions));
+        Assert.False(s.Test_V_regs(new t_Vector(0, 2.5, 2.5)));
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 
+[Collection("boxes")]
 public class SmoothJobs
 {
     static t_GMesh scanned(ref t_Messager msg)
@@ -23,8 +24,14 @@ public class SmoothJobs
         var msg = new t_Messager();
         var gm = scanned(ref msg);
         gm.fixRVE = true; gm.fixRVE_tol = 1e-6;
-        var sm = new t_Smoother(ref msg) { k_BP = 0.1, lambda = 0.6314, mu = -0.674, skipDist = 0.0 };
+        var sm = new t_Smoother(ref msg) { k_BP = 0.1, lambda = 1.0, skipDist = 0.0 };
         sm.gm = gm;
+        // lambda 1: the gain at the highest frequency is -3.2, so the settings are shown as bad
+        using (FormJobs.Answer("bad smooth parameters!", System.Windows.Forms.DialogResult.Cancel))
+        using (FormJobs.Answer("confirm smooth parameters:", System.Windows.Forms.DialogResult.Cancel))
+            Assert.False(sm.getConfirmValues());
+        Assert.Contains("settings will enhance noise", sm.valS);
+        sm.lambda = 0.6314; sm.mu = -0.674;
         // as doSmoothN: init, valid Ns, then lambda/mu passes
         gm.Vregs_get(); gm.Vneighs_get();
         int n = gm.vertices.Count;

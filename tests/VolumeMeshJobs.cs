@@ -71,6 +71,15 @@ public class VolumeMeshJobs
         Assert.Contains("Vges= 1.00e+0", mesM);
         Assert.Contains("3 Particles", mesM);
         foreach (string s in new[] { "  100001  5.0000e-1", "  200002  3.3333e-1", "       0  1.6667e-1" }) Assert.Contains(s, mesM);
+        // the same cube numbered from 1
+        string b1 = dir() + "c.1";
+        File.WriteAllText(b1 + ".node", "8  3  0  0\n1 0 0 0\n2 1 0 0\n3 1 1 0\n4 0 1 0\n5 0 0 1\n6 1 0 1\n7 1 1 1\n8 0 1 1\n");
+        File.WriteAllText(b1 + ".ele", "6  4  1\n1 1 2 3 7 100001\n2 1 2 6 7 100001\n3 1 4 3 7 100001\n4 1 4 8 7 200002\n5 1 5 6 7 200002\n6 1 5 8 7 0\n");
+        using (FormJobs.Answer("", System.Windows.Forms.DialogResult.Cancel))   // the box of an exception
+            conv(msg, gm, b1).getPartVols_ele();
+        msg.readMsgMem(ref mes, ref memo, ref mesM);
+        Assert.DoesNotContain("exception", mes);
+        foreach (string s in new[] { "Vges= 1.00e+0", "  100001  5.0000e-1", "  200002  3.3333e-1", "       0  1.6667e-1" }) Assert.Contains(s, mesM);
 
         foreach (bool mo in new[] { false, true })
         {
