@@ -175,8 +175,8 @@ class t_VolumeMeshConverter : IDisposable
                 t_Vector E0pVec = E0p - ns[0];
                 t_Vector V1vec = Module1.crossProduct(E02 - ns[0], E0pVec);
                 // The tetrahedron volume is |(b-a) x (c-a) . (d-a)| / 6. For example, the corners
-                // (0,0,0), (1,0,0), (0,1,0), (0,0,1) give 1/6. The node ids from the file, less the first
-                // node's id, are indices into nodes, which is filled from position 0.
+                // (0,0,0), (1,0,0), (0,1,0), (0,0,1) give 1/6. The node ids from the file, less the
+                // first node's id, are indices into nodes, which is filled from position 0.
                 vol_i = Math.Abs(Module1.dotProduct(V - ns[0], V1vec)) * (1d / 6d);
                 slist.addValue(j, vol_i);
 
