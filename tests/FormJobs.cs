@@ -185,7 +185,7 @@ public class FormJobs : IDisposable
         File.WriteAllText(Path.Combine(dir, "a.val"), "1 1 1 1\n0\n");
         File.WriteAllText(Path.Combine(dir, "a.SMt"), "0\n");
         ManualResetEvent end = new ManualResetEvent(false);
-        Thread job = new Thread(() => end.WaitOne());
+        Thread job = new Thread(() => end.WaitOne()) { IsBackground = true };   // ends with the host if an assert fails first
         job.Start();
         typeof(Form1).GetField("trd_run", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, job);
         t_VOX vox = C<t_VOX>("vox"); t_GMesh gm = C<t_GMesh>("gm");
